@@ -397,6 +397,10 @@ namespace UnityEngine {
 			return 0;
 		}
 
+		public override string ToString() {
+			return "(" + x + ", " + y + ", " + z + ")";
+		}
+
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
 			return a + (b - a) * Math.Clamp(t, 0f, 1f);
 		}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MenuTests {
+	[Fact]
+	public void TitleLoadsTheSavedStateAndStartsTheMenu() {
+		Time.timeScale = 0f;
+		Game.New(("moneyActual", 700), ("levelTime", 2), ("levelCross", 3), ("levelAmmo", 4), ("rankFixed", 1), ("rankMobile", 2), ("sound", 0));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal((700, 2, 3, 4, 1, 2), (GlobalVars.moneyActual, GlobalVars.levelTime, GlobalVars.levelCross, GlobalVars.levelAmmo, GlobalVars.rankFixed, GlobalVars.rankMobile));
+		Assert.False(GlobalVars.sound);
+		Assert.True(GlobalVars.vib);
+
+		Game.Click("Principal", "StartPulsado");
+		Assert.Equal("Menu_Scene", SceneManager.activeScene);
+
+		Game.New();
+		Assert.Equal((0, 1, 1, 1, 0, 0), (GlobalVars.moneyActual, GlobalVars.levelTime, GlobalVars.levelCross, GlobalVars.levelAmmo, GlobalVars.rankFixed, GlobalVars.rankMobile));
+		Assert.True(GlobalVars.sound);
+	}
+
+	[Fact]
+	public void MenuButtonsAndEscapeLoadTheirScenes() {
+		Game.New();
+		foreach ((string button, string scene) in new[] { ("onNewGame", "Misiones_Scene"), ("onSettings", "Settings_Scene"), ("onControls", "Controls_Scene"), ("onUpgrades", "Upgrades_Scene") }) {
+			Game.Load("Menu_Scene");
+			Game.Click("Menu", button);
+			Assert.Equal(scene, SceneManager.activeScene);
+		}
+		Game.Load("Menu_Scene");
+		Game.Escape();
+		Assert.Equal("Principal_Scene", SceneManager.activeScene);
+	}
+
+	[Fact]
+	public void ControlsBackAndEscapeReturnToTheMenu() {
+		Game.New();
+		Game.Load("Controls_Scene");
+		Game.Click("Controls", "back");
+		Assert.Equal("Menu_Scene", SceneManager.activeScene);
+		Game.Load("Controls_Scene");
+		Game.Escape();
+		Assert.Equal("Menu_Scene", SceneManager.activeScene);
+	}
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class TargetTests {
+	static GameObject Composition() {
+		Transform objetivos = Game.Find("Objetivos").transform;
+		return objetivos.GetChild(objetivos.childCount - 1).gameObject;
+	}
+
+	[Fact]
+	public void EachTargetScoresItsPointsOnce() {
+		Dictionary<string, int> points = new Dictionary<string, int> { { "Botella", 25 }, { "Lata", 25 }, { "Pato", 25 }, { "Plato", 25 }, { "Diana", 30 }, { "DianaMini", 35 } };
+		Game.Round("doFixedGame");
+		while (points.Count > 0 && GlobalVars.balasActual > 0) {
+			Game.Wait(1f);
+			foreach (GameObject target in Composition().GetComponent<ComposicionController>().objectosList) {
+				int score = GlobalVars.puntuacion, money = GlobalVars.moneyActual;
+				GameObject label = target.transform.GetChild(0).gameObject;
+				Game.ShootAt(target);
+				// Diana's zone scores 10 more, and adds only a fifth of them to the saved money
+				int gain = target.name == "Diana" ? 40 : points[target.name];
+				Assert.Equal((score + gain, money + gain), (GlobalVars.puntuacion, GlobalVars.moneyActual));
+				Assert.Equal(target.name == "Diana" ? money + 32 : money + gain, PlayerPrefs.GetInt("moneyActual", 0));
+				Assert.Equal(target.name.StartsWith("Diana") ? "DummyPuntuacion" : target.name, label.transform.parent.name);
+				if (target.name == "Botella") {
+					Game.ShootAt(target);
+					Assert.Equal(score + 25, GlobalVars.puntuacion);
+				}
+				points.Remove(target.name);
+			}
+		}
+		Assert.Empty(points);
+	}
+
+	[Fact]
+	public void ClearedCompositionLeavesAndTheNextComesIn() {
+		Game.Round("doFixedGame");
+		GameObject first = Composition();
+		Game.Wait(0.4f);
+		Assert.InRange(first.transform.position.x, 1f, 29f);
+		Game.Wait(0.5f);
+		Assert.Equal(0f, first.transform.position.x);
+		foreach (GameObject target in first.GetComponent<ComposicionController>().objectosList) {
+			Game.ShootAt(target);
+		}
+		Assert.True(first.transform.position.x < 0f);
+		GameObject next = Composition();
+		Assert.NotEqual(first, next);
+		Game.Wait(1f);
+		Assert.False(Game.Alive(first));
+		Assert.Equal(0, Game.Find("DummyPuntuacion").transform.childCount);
+		Assert.Equal(0f, next.transform.position.x);
+	}
+
+	[Fact]
+	public void ShotsLeaveHolesAndTheEleventhDropsTheOldest() {
+		Game.Round("doFixedGame");
+		Game.Wait(1f);
+		Transform holes = Game.Find("Balazos").transform;
+		Game.Shoot();
+		Assert.Equal(1, holes.childCount);
+		GameObject oldest = holes.GetChild(0).gameObject;
+		for (int i = 0; i < 10; i++) {
+			Game.Shoot();
+		}
+		Assert.Equal(10, holes.childCount);
+		Assert.False(Game.Alive(oldest));
+
+		Game.ShootAt(Game.Find("Caja"));
+		Assert.Equal(1, Game.Find("BalazosCaja").transform.childCount);
+	}
+}
