@@ -58,6 +58,7 @@ public class FixController : MonoBehaviour {
 			flechas = 30;
 			break;
 		}
+		GlobalVars.tiempoActual = tiempo;
 		GlobalVars.balasActual = flechas;
 		timeText.text = "" + (int)tiempo;
 		flechasText.text = "" + GlobalVars.balasActual + "/" + flechas;
@@ -69,8 +70,8 @@ public class FixController : MonoBehaviour {
 	void Update () {
 		if (!GlobalVars.pause && !GlobalVars.gameOver) {
 			// The countdown stops while paused or after game over.
-			tiempo -= Time.deltaTime;
-			timeText.text = "" + (int)tiempo;
+			GlobalVars.tiempoActual -= Time.deltaTime;
+			timeText.text = "" + (int)GlobalVars.tiempoActual;
 			flechasText.text = "" + GlobalVars.balasActual + "/" + flechas;
 
 			moneyText.text = "" + PlayerPrefs.GetInt("moneyActual", 0);
@@ -95,7 +96,7 @@ public class FixController : MonoBehaviour {
 		}
 		
 		//game over:
-		if (tiempo < 1 || GlobalVars.balasActual == 0) {
+		if (GlobalVars.tiempoActual < 1 || GlobalVars.balasActual == 0) {
 			GlobalVars.gameOver = true;
 			moneyText.text = "" + PlayerPrefs.GetInt("moneyActual", 0);
 			puntuacionText.text = "" + GlobalVars.puntuacion;

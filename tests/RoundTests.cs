@@ -109,4 +109,37 @@ public class RoundTests {
 		Game.Click("Popup", "doExit");
 		Assert.Equal("Principal_Scene", SceneManager.activeScene);
 	}
+
+	[Fact]
+	public void RoundClockCountsDownGainsBonusTimeAndEndsTheRound() {
+		Game.Round("doFixedGame");
+		Assert.Equal(("89", "89"), (Game.Text("TimeText"), Game.Text("Tiempo")));
+		while (GlobalVars.tiempoActual >= 30f) {
+			Assert.Null(Game.Find("TiempoExtra(Clone)"));
+			Game.Frame();
+		}
+		Game.Frame();
+		GameObject bonus = Game.Find("TiempoExtra(Clone)");
+		Assert.NotNull(bonus);
+		Assert.Equal("29", Game.Text("Tiempo"));
+
+		// the bonus crosses the screen: aim where it will pass and shoot so that the shot lands there
+		Game.Aim(new Vector3(0f, bonus.transform.position.y, 0f));
+		float x = bonus.transform.position.x;
+		Game.Frame();
+		float speed = (bonus.transform.position.x - x) * 60f;
+		while (-bonus.transform.position.x / speed > 0.45f) {
+			Game.Frame();
+		}
+		float clock = GlobalVars.tiempoActual;
+		Game.Shoot();
+		Assert.InRange(GlobalVars.tiempoActual, clock + 4f, clock + 5f);
+
+		while (!GlobalVars.gameOver) {
+			Game.Frame();
+		}
+		Assert.InRange(GlobalVars.tiempoActual, 0.9f, 1f);
+		Game.Frame();
+		Assert.NotNull(Game.Find("Cuadro"));
+	}
 }
