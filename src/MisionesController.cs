@@ -6,6 +6,7 @@ public class MisionesController : MonoBehaviour {
 	public GameObject mobile_rank;
 	// Use this for initialization
 	void Start () {
+		loadRanks();
 	}
 	
 	// Update is called once per frame

@@ -43,4 +43,25 @@ public class MenuTests {
 		Game.Escape();
 		Assert.Equal("Menu_Scene", SceneManager.activeScene);
 	}
+
+	[Fact]
+	public void MissionSelectShowsTheRanksAndStartsTheModes() {
+		Game.New(("rankFixed", 1), ("rankMobile", 3));
+		Game.Click("Principal", "StartPulsado");
+		Game.Click("Menu", "onNewGame");
+		Game.Frame();
+		Assert.Equal(("bronce", "oro"), (Game.Sprite("FixedRank"), Game.Sprite("MobileRank")));
+
+		Game.Click("Misiones", "avanzar", 2);
+		Assert.Equal((2, 2), (GlobalVars.tipoJuego, PlayerPrefs.GetInt("modo", 0)));
+		Assert.Equal("SeleccionArcos_Scene", SceneManager.activeScene);
+		foreach ((string button, int tipo, string scene) in new[] { ("doFixedGame", 1, "Fixed_Scene"), ("doMobileGame", 2, "Mobile_Scene") }) {
+			Game.Load("Misiones_Scene");
+			Game.Click("Misiones", button);
+			Assert.Equal((tipo, scene), (GlobalVars.tipoJuego, SceneManager.activeScene));
+		}
+		Game.Load("Misiones_Scene");
+		Game.Escape();
+		Assert.Equal("Menu_Scene", SceneManager.activeScene);
+	}
 }
