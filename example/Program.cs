@@ -22,7 +22,7 @@ public static class Program {
 			try {
 				Command(words);
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) {
 				Console.WriteLine("Usage: click OBJECT METHOD [INT] | key Escape | axis Horizontal|Vertical VALUE | wait SECONDS | show");
 			}
 		}
@@ -40,11 +40,11 @@ public static class Program {
 				return;
 			}
 			target.SendMessage(words[2], words.Length > 3 ? (object)int.Parse(words[3]) : null);
-			Engine.Frame(frame);
+			Step();
 			break;
 		case "key":
 			Input.ReleaseKey(Enum.Parse<KeyCode>(words[1]));
-			Engine.Frame(frame);
+			Step();
 			break;
 		case "axis":
 			Input.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture));
@@ -60,6 +60,17 @@ public static class Program {
 		default:
 			Console.WriteLine("Unknown command " + words[0]);
 			break;
+		}
+	}
+
+	/// <summary>
+	/// A frame; when it loaded another scene, that scene's first frame too, as Unity shows it.
+	/// </summary>
+	static void Step() {
+		string scene = SceneManager.activeScene;
+		Engine.Frame(frame);
+		if (SceneManager.activeScene != scene) {
+			Engine.Frame(frame);
 		}
 	}
 
