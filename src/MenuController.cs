@@ -65,12 +65,15 @@ public class MenuController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Values are stored in GlobalVars only, not in PlayerPrefs.
+	/// Values are stored in GlobalVars and saved in PlayerPrefs (1 = on).
 	/// </summary>
 	public void okSettingsClick() {
 		emergenteSettings.SetActive(false);
 		GlobalVars.sound = soundTemp;
 		GlobalVars.vib = vibTemp;
+		PlayerPrefs.SetInt("sound", soundTemp ? 1 : 0);
+		PlayerPrefs.SetInt("vib", vibTemp ? 1 : 0);
+		PlayerPrefs.Save();
 	}
 
 	public void switchSound() {

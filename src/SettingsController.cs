@@ -39,11 +39,14 @@ public class SettingsController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Commits both temporaries at once; nothing here writes them to PlayerPrefs.
+	/// Commits both temporaries at once and saves them in PlayerPrefs (1 = on).
 	/// </summary>
 	public void okSettingsClick(){
 		GlobalVars.sound = soundTemp;
 		GlobalVars.vib = vibTemp;
+		PlayerPrefs.SetInt ("sound", soundTemp ? 1 : 0);
+		PlayerPrefs.SetInt ("vib", vibTemp ? 1 : 0);
+		PlayerPrefs.Save ();
 		gameObject.SetActive (false);
 	}
 

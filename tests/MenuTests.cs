@@ -64,4 +64,44 @@ public class MenuTests {
 		Game.Escape();
 		Assert.Equal("Menu_Scene", SceneManager.activeScene);
 	}
+
+	[Fact]
+	public void SettingsApplyAndSaveOnlyOnOk() {
+		Game.New();
+		Game.Click("Principal", "StartPulsado");
+		Game.Click("Menu", "showSettings");
+		Game.Click("Menu", "switchSound");
+		Assert.Equal(("off", "on"), (Game.Sprite("SoundSwitch"), Game.Sprite("VibSwitch")));
+		Game.Escape();
+		Assert.True(GlobalVars.sound);
+		Assert.Equal(-1, PlayerPrefs.GetInt("sound", -1));
+
+		Game.Click("Principal", "StartPulsado");
+		Game.Click("Menu", "showSettings");
+		Game.Click("Menu", "switchSound");
+		Game.Click("Menu", "switchVib");
+		Game.Click("Menu", "okSettingsClick");
+		Assert.Null(Game.Find("SettingsPopup"));
+		Assert.Equal((false, false, 0, 0), (GlobalVars.sound, GlobalVars.vib, PlayerPrefs.GetInt("sound", -1), PlayerPrefs.GetInt("vib", -1)));
+		// a restart reads them back
+		GlobalVars.sound = GlobalVars.vib = true;
+		PlayerPrefs.Open(Game.prefs);
+		Game.Load("Principal_Scene");
+		Assert.Equal((false, false), (GlobalVars.sound, GlobalVars.vib));
+
+		Game.Load("Settings_Scene");
+		Game.Frame();
+		Assert.Equal(("off", "off"), (Game.Sprite("SoundSwitch"), Game.Sprite("VibSwitch")));
+		Game.Click("Settings", "switchSound");
+		Game.Click("Settings", "okSettingsClick");
+		Assert.Null(Game.Find("Settings"));
+		Assert.Equal((true, false, 1, 0), (GlobalVars.sound, GlobalVars.vib, PlayerPrefs.GetInt("sound", -1), PlayerPrefs.GetInt("vib", -1)));
+
+		Game.Load("Misiones_Scene");
+		Game.Click("Misiones", "doFixedGame");
+		Game.Wait(2.1f);
+		Game.Shoot();
+		Assert.Equal(29, GlobalVars.balasActual);
+		Assert.Equal(0, Vibration.lastMilliseconds);
+	}
 }

@@ -59,17 +59,11 @@ public class RoundTests {
 		Assert.Equal(29, GlobalVars.balasActual);
 		Assert.Equal(new Vector3(0f, 0f, -16.6f), crosshair.transform.position);
 
-		Vibration.lastMilliseconds = 0;
-		GlobalVars.vib = false;
-		Game.Shoot();
-		Assert.Equal(28, GlobalVars.balasActual);
-		Assert.Equal(0, Vibration.lastMilliseconds);
-
 		Game.Click("HUD", "pauseClick");
 		Game.Click("Crosshair", "shoot");
 		Game.Click("HUD", "resumeClick");
 		Game.Wait(1f);
-		Assert.Equal(28, GlobalVars.balasActual);
+		Assert.Equal(29, GlobalVars.balasActual);
 	}
 
 	static void SpendAmmo() {
