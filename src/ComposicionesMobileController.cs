@@ -27,10 +27,8 @@ public class ComposicionesMobileController : MonoBehaviour {
 		if (GameObject.Find ("DummyPuntuacion").transform.childCount > 0) {
 			foreach (Transform child in GameObject.Find ("DummyPuntuacion").transform) {
 				Destroy(child.gameObject);
-				// Runs inside the loop, so the group is destroyed only when at least one label
-				// existed.
-				Destroy(gameObject);
 			}	
 		}
+		Destroy(gameObject);
 	}
 }

@@ -11,8 +11,9 @@ public class TargetTests {
 	[Fact]
 	public void EachTargetScoresItsPointsOnce() {
 		Dictionary<string, int> points = new Dictionary<string, int> { { "Botella", 25 }, { "Lata", 25 }, { "Pato", 25 }, { "Plato", 25 }, { "Diana", 30 }, { "DianaMini", 35 } };
+		HashSet<string> hit = new HashSet<string>();
 		Game.Round("doFixedGame");
-		while (points.Count > 0 && GlobalVars.balasActual > 0) {
+		while (hit.Count < points.Count && GlobalVars.balasActual > 0) {
 			Game.Wait(1f);
 			foreach (GameObject target in Composition().GetComponent<ComposicionController>().objectosList) {
 				int score = GlobalVars.puntuacion, money = GlobalVars.moneyActual;
@@ -27,10 +28,10 @@ public class TargetTests {
 					Game.ShootAt(target);
 					Assert.Equal(score + 25, GlobalVars.puntuacion);
 				}
-				points.Remove(target.name);
+				hit.Add(target.name);
 			}
 		}
-		Assert.Empty(points);
+		Assert.Equal(points.Count, hit.Count);
 	}
 
 	[Fact]
@@ -69,5 +70,57 @@ public class TargetTests {
 
 		Game.ShootAt(Game.Find("Caja"));
 		Assert.Equal(1, Game.Find("BalazosCaja").transform.childCount);
+	}
+
+	static GameObject Group() {
+		Transform fondo = Game.Find("Fondo").transform;
+		return fondo.childCount == 0 ? null : fondo.GetChild(fondo.childCount - 1).gameObject;
+	}
+
+	[Fact]
+	public void MobileGroupsAreRemovedOnceClearedAndStopAfterGameOver() {
+		Game.Round("doMobileGame");
+		Game.Wait(0.5f);
+		bool botellas = false, siluetas = false;
+		while (!(botellas && siluetas)) {
+			GameObject group = Group();
+			GameObject[] targets = group.GetComponent<ComposicionesMobileController>().objectosList;
+			if (group.name.StartsWith("GrupoBotellas")) {
+				botellas = true;
+				foreach (GameObject target in targets) {
+					Game.ShootAt(target);
+				}
+			}
+			else {
+				// Silueta3 and Silueta1 are hit once in place; Silueta4 is left to leave the screen
+				siluetas = true;
+				Game.Wait(0.5f);
+				Game.ShootAt(targets[1]);
+				Game.ShootAt(targets[0]);
+				Assert.Equal(2, Game.Find("DummyPuntuacion").transform.childCount);
+				while (Game.Alive(targets[2])) {
+					Game.Frame();
+				}
+				Assert.Equal(13f, targets[2].transform.position.y, 3);
+			}
+			Game.Wait(0.6f);
+			Assert.False(Game.Alive(group));
+			Assert.Equal(0, Game.Find("DummyPuntuacion").transform.childCount);
+			Assert.NotNull(Group());
+		}
+
+		// the last bullets finish the standing group, or the siluetas leave by themselves
+		while (GlobalVars.balasActual > 2) {
+			Game.Shoot();
+		}
+		foreach (GameObject target in Group().GetComponent<ComposicionesMobileController>().objectosList) {
+			if (Game.Alive(target) && GlobalVars.balasActual > 0) {
+				Game.ShootAt(target);
+			}
+		}
+		Game.Wait(12f);
+		Assert.True(GlobalVars.gameOver);
+		Assert.True(GlobalVars.compoTerminada);
+		Assert.Null(Group());
 	}
 }
