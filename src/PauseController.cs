@@ -23,6 +23,7 @@ public class PauseController : MonoBehaviour {
 	/// Any tipoJuego other than 1 restarts the mobile scene.
 	/// </summary>
 	public void doRestart(){
+		Time.timeScale = 1;
 		if(GlobalVars.tipoJuego == 1){
 			SceneManager.LoadScene("Fixed_Scene");
 		}else{
@@ -32,6 +33,7 @@ public class PauseController : MonoBehaviour {
 
 	public void doResume(){
 		// Cleared before hiding so crosshair movement and shooting resume at once.
+		Time.timeScale = 1;
 		GlobalVars.pause = false;
 		gameObject.SetActive (false);
 	}

@@ -136,4 +136,50 @@ public class RoundTests {
 		Game.Frame();
 		Assert.NotNull(Game.Find("Cuadro"));
 	}
+
+	static void AssertClockRuns(bool runs) {
+		float clock = GlobalVars.tiempoActual;
+		Game.Wait(0.5f);
+		Assert.Equal(runs, GlobalVars.tiempoActual < clock);
+	}
+
+	[Fact]
+	public void PauseStopsTheRoundAndItsButtonsResumeRestartOrLeave() {
+		Game.Round("doFixedGame");
+		Game.Click("HUD", "pauseClick");
+		Assert.Equal("pausa", Game.Find("Cuadro").GetComponent<Image>().sprite.name);
+		AssertClockRuns(false);
+		Game.Click("Popup", "doResume");
+		Assert.Null(Game.Find("Popup"));
+		AssertClockRuns(true);
+		Game.Click("HUD", "pauseClick");
+		Game.Escape();
+		AssertClockRuns(true);
+
+		Game.Click("HUD", "pauseClick");
+		Game.Click("Popup", "doSettings");
+		Assert.NotNull(Game.Find("Settings"));
+		Game.Click("Popup", "doRestart");
+		Assert.Equal("Fixed_Scene", SceneManager.activeScene);
+		Game.Wait(2.1f);
+		Assert.False(GlobalVars.pause);
+		AssertClockRuns(true);
+
+		Game.Load("Misiones_Scene");
+		Game.Click("Misiones", "doMobileGame");
+		Game.Click("HUD", "pauseClick");
+		Game.Click("Popup", "doRestart");
+		Assert.Equal("Mobile_Scene", SceneManager.activeScene);
+		Game.Wait(2.1f);
+		Assert.False(GlobalVars.pause);
+
+		Game.Click("HUD", "restartClick");
+		Assert.Equal("Loading_Scene", SceneManager.activeScene);
+		Game.Load("Fixed_Scene");
+		Game.Click("HUD", "exitClick");
+		Assert.Equal("Principal_Scene", SceneManager.activeScene);
+		Game.Load("Fixed_Scene");
+		Game.Escape();
+		Assert.Equal("Misiones_Scene", SceneManager.activeScene);
+	}
 }
