@@ -22,9 +22,7 @@ public class PuntuacionDianaController : MonoBehaviour {
 			sumado = true;
 			GlobalVars.puntuacion+=puntuacionDestroy;
 			GlobalVars.moneyActual+=puntuacionDestroy;
-			// The saved value gains only a fifth of the points, for example 10 when 50 are scored,
-			// on top of the stored total, so it can differ from moneyActual.
-			PlayerPrefs.SetInt("moneyActual", PlayerPrefs.GetInt("moneyActual", GlobalVars.moneyActual)+(puntuacionDestroy/5));
+			PlayerPrefs.SetInt("moneyActual", GlobalVars.moneyActual);
 			PlayerPrefs.Save();
 			StartCoroutine (habilitar());
 

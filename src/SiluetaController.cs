@@ -133,9 +133,8 @@ public class SiluetaController : MonoBehaviour {
 	/// </summary>
 	public void onCompleteDess() {
 		puntuacion.SetActive(true);
-		// This coroutine runs on this object, which is destroyed in the same frame, so it may
-		// never hide the text.
-		StartCoroutine(removePuntuacion(0.5f));
+		// The group runs this coroutine, since this object is destroyed in the same frame.
+		transform.parent.GetComponent<ComposicionesMobileController>().StartCoroutine(removePuntuacion(0.5f));
 		isDestroyed = true;
 		GlobalVars.numeroObjetivosDestruidos++;
 		Object.Destroy(this.gameObject);

@@ -19,10 +19,10 @@ public class TargetTests {
 				int score = GlobalVars.puntuacion, money = GlobalVars.moneyActual;
 				GameObject label = target.transform.GetChild(0).gameObject;
 				Game.ShootAt(target);
-				// Diana's zone scores 10 more, and adds only a fifth of them to the saved money
+				// Diana's zone scores 10 more
 				int gain = target.name == "Diana" ? 40 : points[target.name];
 				Assert.Equal((score + gain, money + gain), (GlobalVars.puntuacion, GlobalVars.moneyActual));
-				Assert.Equal(target.name == "Diana" ? money + 32 : money + gain, PlayerPrefs.GetInt("moneyActual", 0));
+				Assert.Equal(money + gain, PlayerPrefs.GetInt("moneyActual", 0));
 				Assert.Equal(target.name.StartsWith("Diana") ? "DummyPuntuacion" : target.name, label.transform.parent.name);
 				if (target.name == "Botella") {
 					Game.ShootAt(target);
@@ -95,9 +95,12 @@ public class TargetTests {
 				// Silueta3 and Silueta1 are hit once in place; Silueta4 is left to leave the screen
 				siluetas = true;
 				Game.Wait(0.5f);
+				GameObject label = targets[0].transform.GetChild(0).gameObject;
 				Game.ShootAt(targets[1]);
 				Game.ShootAt(targets[0]);
 				Assert.Equal(2, Game.Find("DummyPuntuacion").transform.childCount);
+				Game.Wait(1f);
+				Assert.False(label.activeInHierarchy);
 				while (Game.Alive(targets[2])) {
 					Game.Frame();
 				}
