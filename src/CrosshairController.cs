@@ -63,7 +63,7 @@ public class CrosshairController : MonoBehaviour {
 		if (!GlobalVars.pause) {
 			Vector2 direction = new Vector2 (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxis ("Horizontal"), UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxis ("Vertical"));
 			// Speed is sensibilityCrosshair units per second at full stick deflection.
-			transform.Translate((Vector3)(direction * Time.deltaTime*sensibilityCrosshair));
+			transform.Translate(direction * Time.deltaTime*sensibilityCrosshair);
 			// Clamps each axis separately to the bounds chosen in Start.
 			if (transform.position.x < limitX1) {
 				transform.position = new Vector3 (limitX1, transform.position.y, transform.position.z);
