@@ -21,10 +21,10 @@ public class CajaController : MonoBehaviour {
 		
 	void OnTriggerEnter(Collider col){
 		if(col.name.StartsWith("Cross_Collider")){
-			GameObject tempObject = (GameObject) Instantiate(agujeroBala);
-			tempObject.transform.parent = balazos.transform;
+			GameObject newHole = (GameObject) Instantiate(agujeroBala);
+			newHole.transform.parent = balazos.transform;
 			// z of -5 places the decal in front of the box.
-			tempObject.transform.position = new Vector3(col.transform.position.x, col.transform.position.y, -5f);
+			newHole.transform.position = new Vector3(col.transform.position.x, col.transform.position.y, -5f);
 			// Keeps at most 10 decals by removing the oldest, which is child 0.
 			if(balazos.transform.childCount > 10){
 				Destroy(balazos.transform.GetChild(0).gameObject);

@@ -27,10 +27,10 @@ public class FlechasDianaFondo : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 		if(col.name.StartsWith("Cross_Collider")){
-			GameObject tempObject = (GameObject) Instantiate(agujeroBala);
-			tempObject.transform.parent = balazos.transform;
+			GameObject newHole = (GameObject) Instantiate(agujeroBala);
+			newHole.transform.parent = balazos.transform;
 			// Offsets the decal from the collider by +0.8 in x and -6.2 in y, at z -0.5.
-			tempObject.transform.position = new Vector3(col.transform.position.x+0.8f, col.transform.position.y-6.2f, -0.5f);
+			newHole.transform.position = new Vector3(col.transform.position.x+0.8f, col.transform.position.y-6.2f, -0.5f);
 			// Keeps at most 10 holes, dropping the oldest.
 			if(balazos.transform.childCount > 10){
 				Destroy(balazos.transform.GetChild(0).gameObject);

@@ -25,10 +25,10 @@ public class FondoAtrasController : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 		if(col.name.StartsWith("Cross_Collider")){
-			GameObject tempObject = (GameObject) Instantiate(agujeroBala);
-			tempObject.transform.parent = balazos.transform;
+			GameObject newHole = (GameObject) Instantiate(agujeroBala);
+			newHole.transform.parent = balazos.transform;
 			// Decal offset is +0.8 in x and -6.2 in y.
-			tempObject.transform.position = new Vector3(col.transform.position.x+0.8f, col.transform.position.y-6.2f, -0.5f);
+			newHole.transform.position = new Vector3(col.transform.position.x+0.8f, col.transform.position.y-6.2f, -0.5f);
 			if(balazos.transform.childCount > 10){
 				Destroy(balazos.transform.GetChild(0).gameObject);
 			}
