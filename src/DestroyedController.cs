@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds only a flag; nothing shown reads or sets it.
+/// Holds only a flag; nothing in the game reads or sets it.
 /// </summary>
 public class DestroyedController : MonoBehaviour {
 
