@@ -118,8 +118,7 @@ public class SiluetaController : MonoBehaviour {
 			break;
 		case 0: //0 vidas
 			//desaparecimos con efecto
-			iTweenEvent iTweenComponent = iTweenEvent.GetEvent(this.gameObject, "desaparecer");
-			iTweenComponent.Play();
+			iTweenEvent.GetEvent(this.gameObject, "desaparecer").Play();
 			// Reparenting the score text keeps it alive after this object is destroyed at the end
 			// of the fade.
 			puntuacion.transform.parent = GameObject.Find("DummyPuntuacion").transform;
